@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StaticEnemyAI : MonoBehaviour
+{
+    public float enemyActivationDistance;
+}
