@@ -23,7 +23,7 @@ public class EnemyScriptActiveDeactive : MonoBehaviour {
 			// Range uses a1's threshold, not AIscript's; a playing death animation keeps the
 			// attack script on at any distance.
 			if(Vector3.Distance(enemy.position, player.position) < a1.enemyActivationDistance || 
-				animation.IsPlaying("Daying_on_belt") || animation.IsPlaying("Daying_on_back") || animation.IsPlaying("MG_Die_on_back") || animation.IsPlaying("MG_Die_on_back"))
+				animation.IsPlaying("Daying_on_belt") || animation.IsPlaying("Daying_on_back") || animation.IsPlaying("MG_Die_on_back") || animation.IsPlaying("MG_Die_on_belt"))
 			{
 				patrolScript.enabled = false;
 				AIscript.enabled = true;
