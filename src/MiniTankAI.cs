@@ -37,13 +37,12 @@ public class MiniTankAI : MonoBehaviour {
 		
 	}
 	public  void TextutreFalse(){
-		bool boo = true;
-		if(PlayerFire.Tank_Texture == boo)PlayerFire.Tank_Texture= false;
+		if(PlayerFire.Tank_Texture)PlayerFire.Tank_Texture= false;
 	}
 	// Update is called once per frame
 	public  void  Update () {	
 		
-		bulletPosition.LookAt(player.transform.position);
+		bulletPosition.LookAt(player.position);
 		
 		if( (SPlayerRotation.isPause==false) &&Vector3.Distance(playerForDist.position, transform.position) < attackDist && PlayerProperties.playerHealth > 0 && PlayerFire.Tank_Texture==false){
 		
@@ -115,7 +114,7 @@ public class MiniTankAI : MonoBehaviour {
 				
 		    Transform bulletPref = Instantiate(bullet,bulletPosition.position,bulletPosition.rotation) as Transform;
 		
-		    bulletPref.rigidbody.AddForce(bulletPref.transform.forward * 8000);
+		    bulletPref.rigidbody.AddForce(bulletPref.forward * 8000);
 		    Destroy(bulletPref.gameObject, 2.5f );
 			nextFire = Time.time + fireRate;	
 		
