@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 [System.Serializable]
@@ -14,9 +13,6 @@ public class PlayerProperties: MonoBehaviour
     public int playerGernadesHave;
     [System.NonSerialized]
     public static float playerHealth;
-    public PlayerProperties()
-    {
-    }
 
     public virtual void Start()
     {
@@ -81,9 +77,5 @@ public class PlayerProperties: MonoBehaviour
             PlayerPrefs.SetInt("SelectedGun", 1);
             PlayerPrefs.Save();
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }
